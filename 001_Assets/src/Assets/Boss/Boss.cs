@@ -1,0 +1,49 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Boss : MonoBehaviour {
+
+
+	private float bulletSpeed = 3;
+	List<Vector2> bulletTrejectories = new List<Vector2>();
+	private float timeOfLastFireball;
+	public GameObject prefabFireball; 
+
+	public Animator BossDeath;
+
+	// Use this for initialization
+	void Start () {
+		BossDeath = GetComponentsInChildren<Animator> () [0];
+
+		float deg = 18.25f;
+
+		for (int i = 0; i<20; i++) {
+			bulletTrejectories.Add(new Vector2(Mathf.Cos(0.0174532925f*deg), Mathf.Sin(0.0174532925f*deg)));
+			deg += 18.25f;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+			
+	}
+
+
+	private void LauchBullets(){
+	
+
+		foreach (Vector2 direction in bulletTrejectories) {
+			Debug.Log(direction.ToString());
+			doFire(direction);
+		}
+	}
+
+	public void doFire(Vector2 angle)
+	{
+		
+		GameObject newFireball = (GameObject)Instantiate(prefabFireball, transform.position, Quaternion.identity);
+		newFireball.GetComponent<Fireball>().direction =(Vector3) angle*bulletSpeed;
+		newFireball.GetComponent<Fireball>().fromPlayer = false;
+	}
+}
