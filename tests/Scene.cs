@@ -1,0 +1,25 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The engine's scene is one for the whole process, so the tests take it in turn.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Scene
+{
+	public static void Hold(string keys, int frames)
+	{
+		for (int i = 0; i < frames; i++)
+			Level.Play(keys);
+	}
+
+	public static GameObject Find(string name) { return Engine.Objects.Find(go => go.name == name); }
+
+	public static GameObject[] All(string name) { return Engine.Objects.Where(go => go.name == name).ToArray(); }
+
+	public static object Parameter(GameObject go, string name)
+	{
+		go.GetComponent<Animator>().parameters.TryGetValue(name, out object value);
+		return value;
+	}
+}
