@@ -271,7 +271,7 @@ public static class Level
 		Animator animator = enemy.AddComponent<Animator>();
 		Monster1 monster = enemy.AddComponent<Monster1>();
 		monster.MonsterAnim = animator;
-		monster.speed = 0.3f;
+		monster.speed = 1;
 		return monster;
 	}
 

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -16,6 +18,17 @@ static class Scene
 	public static GameObject Find(string name) { return Engine.Objects.Find(go => go.name == name); }
 
 	public static GameObject[] All(string name) { return Engine.Objects.Where(go => go.name == name).ToArray(); }
+
+	// What the game writes to the log while it plays.
+	public static string Log(Action play)
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try { play(); }
+		finally { Console.SetOut(console); }
+		return log.ToString();
+	}
 
 	public static object Parameter(GameObject go, string name)
 	{

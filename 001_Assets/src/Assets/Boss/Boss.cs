@@ -21,6 +21,7 @@ public class Boss : MonoBehaviour {
 			bulletTrejectories.Add(new Vector2(Mathf.Cos(0.0174532925f*deg), Mathf.Sin(0.0174532925f*deg)));
 			deg += 18.25f;
 		}
+		InvokeRepeating("LauchBullets", 1, 2);
 	}
 	
 	// Update is called once per frame

@@ -43,7 +43,7 @@ public class Monster1 : MonoBehaviour
 		
 		if (other.gameObject.tag == "Player")
 		{
-			other.gameObject.SendMessage("doDeath");
+			other.gameObject.SendMessage("DoDeath");
 		}
 	}
 

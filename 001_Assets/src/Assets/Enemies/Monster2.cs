@@ -78,7 +78,7 @@ public class Monster2 : MonoBehaviour
 		
 		if (other.gameObject.tag == "Player")
 		{
-			other.gameObject.SendMessage("doDeath");
+			other.gameObject.SendMessage("DoDeath");
 		}
 	}
 

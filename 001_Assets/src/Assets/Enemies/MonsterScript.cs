@@ -41,7 +41,7 @@ public class EnemyScript : MonoBehaviour {
 		
 		if (other.gameObject.tag == "Player")
 		{
-			other.gameObject.SendMessage("doDeath");
+			other.gameObject.SendMessage("DoDeath");
 		}
 	}
 

@@ -165,7 +165,7 @@ public class FireballEnenemy : MonoBehaviour {
 		}
 		else if (other.gameObject.tag == "Player")
 		{
-			other.gameObject.SendMessage("doDeath");
+			other.gameObject.SendMessage("DoDeath");
 		}
 	}
 

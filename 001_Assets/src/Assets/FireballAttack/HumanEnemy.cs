@@ -157,7 +157,7 @@ public class HumanEnemy : MonoBehaviour {
 		}
 		else if (other.gameObject.tag == "Player")
 		{
-			other.gameObject.SendMessage("doDeath");
+			other.gameObject.SendMessage("DoDeath");
 		}
 	}
 

@@ -158,12 +158,12 @@ public class PlayerControl : MonoBehaviour {
 			playerDeath.SetInteger("Hurt",3);
 		}
 		
-		if (PlayerHP == 1 ) {
+		else if (PlayerHP == 1 ) {
 			PlayerHP--;
 			playerDeath.SetInteger("Hurt",2);
 		}
 
-		if (PlayerHP < 1) {
+		else if (PlayerHP < 1) {
 			playerDeath.SetInteger("Hurt",1);
 		}
 
