@@ -9,7 +9,7 @@ using UnityEngine;
 public static class Level
 {
 	public const float Frame = 0.02f;
-	public static GameObject fireball;
+	static GameObject fireball;
 
 	public static void Main()
 	{
@@ -175,7 +175,7 @@ public static class Level
 	}
 
 	// A tall trigger across the way, so that the player walks into it.
-	public static GameObject Trigger(string name, float x, float width)
+	static GameObject Trigger(string name, float x, float width)
 	{
 		GameObject trigger = Make(name, x, 0, null);
 		Box(trigger, width, 20, true);
@@ -205,7 +205,7 @@ public static class Level
 		return holder;
 	}
 
-	public static GameObject NewFireball()
+	static GameObject NewFireball()
 	{
 		GameObject ball = GameObject.Prefab("Fireball");
 		ball.tag = "projectile";
@@ -215,7 +215,7 @@ public static class Level
 		return ball;
 	}
 
-	public static GameObject NewPlayer()
+	static GameObject NewPlayer()
 	{
 		GameObject player = Make("Player", 0, 0, null);
 		player.tag = "Player";
@@ -241,7 +241,7 @@ public static class Level
 	}
 
 	// A board of three choices one above another (Ch1 on top), with its Distort.
-	public static GameObject NewBoard(int n, GameObject board)
+	static GameObject NewBoard(int n, GameObject board)
 	{
 		board.AddComponent<Renderer>();
 		for (int c = 1; c <= 3; c++)
