@@ -268,9 +268,8 @@ public static class Level
 	public static Monster1 NewMonster1(GameObject wave, float x, float y)
 	{
 		GameObject enemy = Enemy("Monster1", wave, x, y, false);
-		Animator animator = enemy.AddComponent<Animator>();
 		Monster1 monster = enemy.AddComponent<Monster1>();
-		monster.MonsterAnim = animator;
+		monster.MonsterAnim = enemy.AddComponent<Animator>();
 		monster.speed = 1;
 		return monster;
 	}
@@ -278,9 +277,8 @@ public static class Level
 	public static Monster2 NewMonster2(GameObject wave, float x, float y)
 	{
 		GameObject enemy = Enemy("Monster2", wave, x, y, false);
-		Animator animator = enemy.AddComponent<Animator>();
 		Monster2 monster = enemy.AddComponent<Monster2>();
-		monster.MonsterAnim = animator;
+		monster.MonsterAnim = enemy.AddComponent<Animator>();
 		monster.prefabFireball = fireball;
 		return monster;
 	}
@@ -288,9 +286,8 @@ public static class Level
 	public static Monster3 NewMonster3(GameObject wave, float x, float y)
 	{
 		GameObject enemy = Enemy("Monster3", wave, x, y, true);
-		Animator animator = enemy.AddComponent<Animator>();
 		Monster3 monster = enemy.AddComponent<Monster3>();
-		monster.Monster3Anim = animator;
+		monster.Monster3Anim = enemy.AddComponent<Animator>();
 		monster.timerMax = 2;
 		monster.unitsecondDashSpeed = 8;
 		monster.timeDashDuration = 0.3f;

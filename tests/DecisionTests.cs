@@ -16,8 +16,7 @@ public class DecisionTests
 	[Fact]
 	public void ABoardKeepsTheFirstChoiceTouched()
 	{
-		Level.Load();
-		Scene.Hold("", 1);
+		Scene.Start();
 		while (GameTrack.choice1 == 0)
 			Level.Play("right");
 
@@ -39,8 +38,7 @@ public class DecisionTests
 	[InlineData("choice7", 1, "midBoss", 15)]
 	public void GameTrackSpawnsWhatTheChoiceCallsForAheadOfTheCamera(string choice, int value, string spawned, float ahead)
 	{
-		Level.Load();
-		Scene.Hold("", 1);
+		Scene.Start();
 
 		typeof(GameTrack).GetField(choice).SetValue(null, value);
 		Scene.Hold("", 1);
@@ -52,9 +50,7 @@ public class DecisionTests
 	[Fact]
 	public void DecisionTriggersPutTheNextBoardFifteenAheadAndGo()
 	{
-		Level.Load();
-		Scene.Hold("", 1);
-		Transform player = Scene.Find("Player").transform;
+		Transform player = Scene.Start();
 
 		player.position = new Vector3(28, 0, 0);
 		Scene.Hold("right", 20);
@@ -70,8 +66,7 @@ public class DecisionTests
 	[Fact]
 	public void DistortHidesTheBoardAtPointFourSecondsAndRemovesItAtTwo()
 	{
-		Level.Load();
-		Scene.Hold("", 1);
+		Scene.Start();
 		ParticleSystem particles = Scene.Find("Distort").particleSystem;
 		Renderer board = Scene.Find("Board1").renderer;
 		Assert.False(particles.enableEmission);

@@ -4,17 +4,10 @@ using Xunit;
 
 public class LevelTests
 {
-	static Transform Start()
-	{
-		Level.Load();
-		Scene.Hold("", 1);
-		return Scene.Find("Player").transform;
-	}
-
 	[Fact]
 	public void CameraFollowsOnceThePlayerLeavesItsSpanStopsWithinOneAndCameraFixGlidesOn()
 	{
-		Transform player = Start();
+		Transform player = Scene.Start();
 		Transform camera = Scene.Find("Main Camera").transform;
 
 		Scene.Hold("right", 9);
@@ -39,7 +32,7 @@ public class LevelTests
 	[Fact]
 	public void SelectionTextGroupLaysThreeOptionsTwoApartUpwardOnQuadsOnePointFourTheirTextSize()
 	{
-		Start();
+		Scene.Start();
 		Scene.Hold("", 1);
 
 		GameObject[] options = Scene.All("TextHolder(Clone)");
@@ -57,7 +50,7 @@ public class LevelTests
 	[Fact]
 	public void Text7ShowsText07ForThreeSecondsAfterThePlayerPasses()
 	{
-		Start();
+		Scene.Start();
 		Renderer text = Scene.Find("Text07").renderer;
 		Assert.False(text.enabled);
 
@@ -76,7 +69,7 @@ public class LevelTests
 	[InlineData("Text017Timer", "Text017", 210)]
 	public void ATextTimerShowsItsTextWhenThePlayerPasses(string timer, string text, float x)
 	{
-		Transform player = Start();
+		Transform player = Scene.Start();
 		player.position = new Vector3(x - 2, 0, 0);
 		Scene.Hold("", 1);
 		Assert.False(Scene.Find(text).renderer.enabled);
@@ -89,7 +82,7 @@ public class LevelTests
 	[Fact]
 	public void Text013editNamesTheFirstChoiceAndFlaggedTextsShow()
 	{
-		Start();
+		Scene.Start();
 		TextMesh edit = Scene.Find("Text013edit").GetComponent<TextMesh>();
 		string[] says = { "beyond the field.", "beyond the forrest.", "beyond the desert." };
 		for (int choice = 1; choice <= 3; choice++)
@@ -113,7 +106,7 @@ public class LevelTests
 	[Fact]
 	public void SlowTimeTriggersSlowTheGameStepByStep()
 	{
-		Transform player = Start();
+		Transform player = Scene.Start();
 
 		player.position = new Vector3(283, 0, 0);
 		Scene.Hold("right", 10);
@@ -133,7 +126,7 @@ public class LevelTests
 	[Fact]
 	public void TheWallStaysAtMostTwentyBehindThePlayer()
 	{
-		Transform player = Start();
+		Transform player = Scene.Start();
 		Transform wall = Scene.Find("Wall").transform;
 
 		Scene.Hold("right", 30);
@@ -146,7 +139,7 @@ public class LevelTests
 	[Fact]
 	public void TheSpriteFadesInUpToPointEightWhileThePlayerStandsInItAndClearsWhenHeLeaves()
 	{
-		Transform player = Start();
+		Transform player = Scene.Start();
 		Material fader = Scene.Find("SpriteFader").renderer.material;
 		Assert.Equal(0, fader.color.a);
 
@@ -167,7 +160,7 @@ public class LevelTests
 	[Fact]
 	public void LoadFinalPutsTheFinalLevelThirtyAhead()
 	{
-		Transform player = Start();
+		Transform player = Scene.Start();
 
 		player.position = new Vector3(310, 0, 0);
 		Scene.Hold("right", 20);
@@ -178,7 +171,7 @@ public class LevelTests
 	[Fact]
 	public void FinishReloadsTheLevelWithTheChoicesFromZeroAndTimeAtFullSpeed()
 	{
-		Transform player = Start();
+		Transform player = Scene.Start();
 		Scene.Hold("right", 60);
 		Assert.Equal(2, GameTrack.choice1);
 		player.position = new Vector3(303, 0, 0);

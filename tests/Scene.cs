@@ -9,6 +9,14 @@ using Xunit;
 
 static class Scene
 {
+	// The example's level after its first frame, which starts its scripts; returns the player.
+	public static Transform Start()
+	{
+		Level.Load();
+		Hold("", 1);
+		return Find("Player").transform;
+	}
+
 	public static void Hold(string keys, int frames)
 	{
 		for (int i = 0; i < frames; i++)
