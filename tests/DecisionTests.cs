@@ -35,7 +35,6 @@ public class DecisionTests
 	[InlineData("choice6", 1, "hundreds2", 15)]
 	[InlineData("choice6", 2, "forty", 15)]
 	[InlineData("choice6", 3, "hide", 15)]
-	[InlineData("choice7", 1, "midBoss", 15)]
 	public void GameTrackSpawnsWhatTheChoiceCallsForAheadOfTheCamera(string choice, int value, string spawned, float ahead)
 	{
 		Scene.Start();
@@ -45,6 +44,27 @@ public class DecisionTests
 
 		GameObject found = Assert.Single(Scene.All(spawned + "(Clone)"));
 		Assert.Equal(Scene.Find("Main Camera").transform.position.x + ahead, found.transform.position.x, 3);
+	}
+
+	// The seventh decision brings the midBoss ahead and a level behind, and leaves the sixth open.
+	[Theory]
+	[InlineData(0, 1, "desertLevel")]
+	[InlineData(0, 2, "desertLevel")]
+	[InlineData(3, 3, "fieldLevel")]
+	public void TheSeventhChoiceBringsTheMidBossAheadAndALevelBehind(int choice1, int choice7, string level)
+	{
+		Scene.Start();
+		float x = Scene.Find("Main Camera").transform.position.x;
+
+		GameTrack.choice1 = choice1;
+		GameTrack.choice7 = choice7;
+		Scene.Hold("", 2);
+		GameTrack.choice6 = 1;
+		Scene.Hold("", 1);
+
+		Assert.Equal(x + 15, Assert.Single(Scene.All("midBoss(Clone)")).transform.position.x, 3);
+		Assert.Equal(x - 30, Assert.Single(Scene.All(level + "(Clone)")).transform.position.x, 3);
+		Assert.Single(Scene.All("hundreds2(Clone)"));
 	}
 
 	[Fact]

@@ -150,12 +150,13 @@ public class EnemyTests
 	[Fact]
 	public void FireballEnenemyCirclesFiresOnlyWhileFarAndLeavesAfterTwentySeconds()
 	{
-		Level.Bare();
+		GameObject player = Level.Bare();
 		FireballEnenemy far = Level.NewFireballEnenemy(null, 8, 0);
 		Level.NewFireballEnenemy(null, 0, 3);
 		Scene.Hold("", 80);
 
 		Assert.True(far.transform.position.y > 1);
+		Assert.InRange(Vector2.Distance(far.transform.position, player.transform.position), 7.8f, 8.2f);
 		Fireball ball = Assert.Single(Scene.All("Fireball(Clone)")).GetComponent<Fireball>();
 		Assert.True(ball.direction.x < 0);
 		Assert.False(ball.fromPlayer);

@@ -67,7 +67,7 @@ public class LevelTests
 	[InlineData("Text014Timer", "Text014", 90)]
 	[InlineData("Text016Timer", "Text016", 170)]
 	[InlineData("Text017Timer", "Text017", 210)]
-	public void ATextTimerShowsItsTextWhenThePlayerPasses(string timer, string text, float x)
+	public void ATextTimerShowsItsTextWhenThePlayerPassesAndHidesItAfterFiveSeconds(string timer, string text, float x)
 	{
 		Transform player = Scene.Start();
 		player.position = new Vector3(x - 2, 0, 0);
@@ -77,6 +77,10 @@ public class LevelTests
 		Scene.Hold("right", 15);
 		Assert.True(Scene.Find(text).renderer.enabled);
 		Assert.NotNull(Scene.Find(timer));
+
+		Scene.Hold("", 250);
+		Assert.False(Scene.Find(text).renderer.enabled);
+		Assert.Null(Scene.Find(timer));
 	}
 
 	[Fact]

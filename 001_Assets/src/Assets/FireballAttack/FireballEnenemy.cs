@@ -70,7 +70,7 @@ public class FireballEnenemy : MonoBehaviour {
 		
 		
 		Vector2 direction = (transform.position - Player.transform.position).normalized;
-		direction.Set(direction.x * Mathf.Cos(90) - direction.y * Mathf.Sin(90), direction.y * Mathf.Cos(90) + direction.x * Mathf.Sin(90));
+		direction.Set(direction.x * Mathf.Cos(90 * Mathf.Deg2Rad) - direction.y * Mathf.Sin(90 * Mathf.Deg2Rad), direction.y * Mathf.Cos(90 * Mathf.Deg2Rad) + direction.x * Mathf.Sin(90 * Mathf.Deg2Rad));
 		r2D.velocity = direction* unitsecondSpeedBase;
 		
 		if (r2D.velocity.x > 0) {

@@ -136,19 +136,16 @@ public class GameTrack : MonoBehaviour
         if (!choice7made && choice7 == 1)
         {
             UnityEngine.Object.Instantiate(midBoss, new UnityEngine.Vector3(transform.position.x + 15, 0, 0), transform.rotation);
-            choice7made = true;
         }
 
         if (!choice7made && choice7 == 2)
         {
             UnityEngine.Object.Instantiate(midBoss, new UnityEngine.Vector3(transform.position.x + 15, 0, 0), transform.rotation);
-            choice6made = true;
         }
 
         if (!choice7made && choice7 == 3)
         {
             UnityEngine.Object.Instantiate(midBoss, new UnityEngine.Vector3(transform.position.x + 15, 0, 0), transform.rotation);
-            choice7made = true;
         }
 
         if (choice1 != 3)

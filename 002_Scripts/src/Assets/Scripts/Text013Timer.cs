@@ -34,7 +34,7 @@ public class Text013Timer : MonoBehaviour
 
         if (count > 5)
         {
-            Text07.IsActive = false;
+            Text013.on = false;
             UnityEngine.Object.Destroy(gameObject);
         }
     }

@@ -34,7 +34,7 @@ public class Text014Timer : MonoBehaviour
 
         if (count > 5)
         {
-            Text07.IsActive = false;
+            Text014.on = false;
             UnityEngine.Object.Destroy(gameObject);
         }
     }

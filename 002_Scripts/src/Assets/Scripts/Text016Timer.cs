@@ -34,7 +34,7 @@ public class Text016Timer : MonoBehaviour
 
         if (count > 5)
         {
-            Text07.IsActive = false;
+            Text016.on = false;
             UnityEngine.Object.Destroy(gameObject);
         }
     }
