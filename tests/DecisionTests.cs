@@ -46,7 +46,6 @@ public class DecisionTests
 		Assert.Equal(Scene.Find("Main Camera").transform.position.x + ahead, found.transform.position.x, 3);
 	}
 
-	// The seventh decision brings the midBoss ahead and a level behind, and leaves the sixth open.
 	[Theory]
 	[InlineData(0, 1, "desertLevel")]
 	[InlineData(0, 2, "desertLevel")]
@@ -58,7 +57,7 @@ public class DecisionTests
 
 		GameTrack.choice1 = choice1;
 		GameTrack.choice7 = choice7;
-		Scene.Hold("", 2);
+		Scene.Hold("", 1);
 		GameTrack.choice6 = 1;
 		Scene.Hold("", 1);
 
