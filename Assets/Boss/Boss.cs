@@ -5,7 +5,7 @@ public class Boss : MonoBehaviour {
 
 
 	private float bulletSpeed = 3;
-	List<Vector2> bulletTrejectories = new List<Vector2>();
+	List<Vector2> bulletTrajectories = new List<Vector2>();
 	private float timeOfLastFireball;
 	public GameObject prefabFireball; 
 
@@ -18,10 +18,10 @@ public class Boss : MonoBehaviour {
 		float deg = 18.25f;
 
 		for (int i = 0; i<20; i++) {
-			bulletTrejectories.Add(new Vector2(Mathf.Cos(0.0174532925f*deg), Mathf.Sin(0.0174532925f*deg)));
+			bulletTrajectories.Add(new Vector2(Mathf.Cos(0.0174532925f*deg), Mathf.Sin(0.0174532925f*deg)));
 			deg += 18.25f;
 		}
-		InvokeRepeating("LauchBullets", 1, 2);
+		InvokeRepeating("LaunchBullets", 1, 2);
 	}
 	
 	// Update is called once per frame
@@ -31,20 +31,20 @@ public class Boss : MonoBehaviour {
 	}
 
 
-	private void LauchBullets(){
+	private void LaunchBullets(){
 	
 
-		foreach (Vector2 direction in bulletTrejectories) {
+		foreach (Vector2 direction in bulletTrajectories) {
 			Debug.Log(direction.ToString());
 			doFire(direction);
 		}
 	}
 
-	public void doFire(Vector2 angle)
+	public void doFire(Vector2 direction)
 	{
 		
 		GameObject newFireball = (GameObject)Instantiate(prefabFireball, transform.position, Quaternion.identity);
-		newFireball.GetComponent<Fireball>().direction =(Vector3) angle*bulletSpeed;
+		newFireball.GetComponent<Fireball>().direction =(Vector3) direction*bulletSpeed;
 		newFireball.GetComponent<Fireball>().fromPlayer = false;
 	}
 }

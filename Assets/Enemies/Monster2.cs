@@ -31,7 +31,7 @@ public class Monster2 : MonoBehaviour
 		R2d = this.gameObject.GetComponent<Rigidbody2D> ();
 		R2d.velocity =  new Vector2(0f, 3f);
 
-		InvokeRepeating("LauchBullets", .001f, 1);
+		InvokeRepeating("LaunchBullets", .001f, 1);
 	}
 	
 	// Update is called once per frame
@@ -47,17 +47,17 @@ public class Monster2 : MonoBehaviour
 	
 	}
 
-	void LauchBullets(){
+	void LaunchBullets(){
 		doFire(new Vector2(1f, 0f));
 		doFire(new Vector2(-1f, 0f));
 
 	}
 
-	public void doFire(Vector2 angle)
+	public void doFire(Vector2 direction)
 	{
 		
 		GameObject newFireball = (GameObject)Instantiate(prefabFireball, transform.position, Quaternion.identity);
-		newFireball.GetComponent<Fireball>().direction = new Vector3(angle.x*4,angle.y*4);
+		newFireball.GetComponent<Fireball>().direction = new Vector3(direction.x*4,direction.y*4);
 		newFireball.GetComponent<Fireball>().fromPlayer = false;
 	}
 

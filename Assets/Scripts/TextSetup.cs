@@ -3,17 +3,17 @@ using UnityEngine;
 public class TextSetup : MonoBehaviour 
 {  
 	public string text;
-	GameObject qud;
+	GameObject quad;
 	GameObject textObj;
 	
 	void Start () 
 	{
-		qud = gameObject.transform.Find("BackGroundQuad").gameObject;
+		quad = gameObject.transform.Find("BackGroundQuad").gameObject;
 		textObj = gameObject.transform.Find("DecisionText").gameObject;
 
 		textObj.GetComponent<TextMesh>().text = text;
 
-		qud.transform.localScale = textObj.renderer.bounds.size*1.4f;	}
+		quad.transform.localScale = textObj.renderer.bounds.size*1.4f;	}
 
 	public void setup()
 	{

@@ -12,7 +12,7 @@ public class Tower : MonoBehaviour
 	Vector2 Facing;
 	float distCone = 1;
 	float swingRate = 20;
-	float timeSinceLastShot;
+	float timeOfLastShot;
 	
 	void Start () 
 	{
@@ -27,7 +27,7 @@ public class Tower : MonoBehaviour
 		Facing.Normalize();
 		COV.transform.RotateAround(transform.position + new Vector3(0,1,0), new Vector3(0,0,1), .4f);
 		
-		if (Time.time-timeSinceLastShot > shotRate && Vector2.Distance(Player.transform.position, transform.position) > 2)
+		if (Time.time-timeOfLastShot > shotRate && Vector2.Distance(Player.transform.position, transform.position) > 2)
 		{
 			doFire();
 		}
@@ -46,6 +46,6 @@ public class Tower : MonoBehaviour
 		
 		FireBall.GetComponent<Fireball>().direction = directionNormalized.normalized*unitsecondFireBallSpeed;
 		FireBall.GetComponent<Fireball>().fromPlayer = false;
-		timeSinceLastShot = Time.time;
+		timeOfLastShot = Time.time;
 	}
 }
