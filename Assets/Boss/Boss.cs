@@ -18,7 +18,7 @@ public class Boss : MonoBehaviour {
 		float deg = 18.25f;
 
 		for (int i = 0; i<20; i++) {
-			bulletTrajectories.Add(new Vector2(Mathf.Cos(0.0174532925f*deg), Mathf.Sin(0.0174532925f*deg)));
+			bulletTrajectories.Add(new Vector2(Mathf.Cos(Mathf.Deg2Rad*deg), Mathf.Sin(Mathf.Deg2Rad*deg)));
 			deg += 18.25f;
 		}
 		InvokeRepeating("LaunchBullets", 1, 2);
@@ -44,7 +44,7 @@ public class Boss : MonoBehaviour {
 	{
 		
 		GameObject newFireball = (GameObject)Instantiate(prefabFireball, transform.position, Quaternion.identity);
-		newFireball.GetComponent<Fireball>().direction =(Vector3) direction*bulletSpeed;
+		newFireball.GetComponent<Fireball>().direction = direction*bulletSpeed;
 		newFireball.GetComponent<Fireball>().fromPlayer = false;
 	}
 }

@@ -19,19 +19,19 @@ public class Text013edit : MonoBehaviour
     {
         if (GameTrack.choice1 == 1)
         {
-            ((UnityEngine.TextMesh)gameObject.GetComponent(typeof(UnityEngine.TextMesh))).text =
+            gameObject.GetComponent<UnityEngine.TextMesh>().text =
             "beyond the field.";
         }
 
         if (GameTrack.choice1 == 2)
         {
-            ((UnityEngine.TextMesh)gameObject.GetComponent(typeof(UnityEngine.TextMesh))).text =
+            gameObject.GetComponent<UnityEngine.TextMesh>().text =
             "beyond the forrest.";
         }
 
         if (GameTrack.choice1 == 3)
         {
-            ((UnityEngine.TextMesh)gameObject.GetComponent(typeof(UnityEngine.TextMesh))).text =
+            gameObject.GetComponent<UnityEngine.TextMesh>().text =
             "beyond the desert.";
         }
     }

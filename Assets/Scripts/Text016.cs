@@ -20,13 +20,13 @@ public class Text016 : MonoBehaviour
     {
         if (on)
         {
-            ((UnityEngine.TextMesh)gameObject.GetComponent(typeof(UnityEngine.TextMesh))).renderer
+            gameObject.GetComponent<UnityEngine.TextMesh>().renderer
                 .enabled = true;
         }
 
         if (!on)
         {
-            ((UnityEngine.TextMesh)gameObject.GetComponent(typeof(UnityEngine.TextMesh))).renderer
+            gameObject.GetComponent<UnityEngine.TextMesh>().renderer
                 .enabled = false;
         }
     }

@@ -20,13 +20,13 @@ public class Text07 : MonoBehaviour
     {
         if (IsActive)
         {
-            ((UnityEngine.TextMesh)gameObject.GetComponent(typeof(UnityEngine.TextMesh))).renderer
+            gameObject.GetComponent<UnityEngine.TextMesh>().renderer
                 .enabled = true;
         }
 
         if (!IsActive)
         {
-            ((UnityEngine.TextMesh)gameObject.GetComponent(typeof(UnityEngine.TextMesh))).renderer
+            gameObject.GetComponent<UnityEngine.TextMesh>().renderer
                 .enabled = false;
         }
     }

@@ -49,8 +49,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T GetComponent<T>() where T : class { return GetComponent(typeof(T)) as T; }
-		public Component GetComponent(Type type) { return components.Find(type.IsInstanceOfType); }
+		public T GetComponent<T>() where T : class { return components.Find(c => c is T) as T; }
 
 		// The object itself first, then its children depth-first.
 		public T[] GetComponentsInChildren<T>() where T : class
