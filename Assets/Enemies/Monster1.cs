@@ -23,7 +23,6 @@ public class Monster1 : MonoBehaviour
 	void Update () 
 	{
 		target = GameObject.FindWithTag("Player").transform;
-		Vector2 direction = (target.position - transform.position).normalized;
 
 		
 		enemyTransform.position += (target.position - transform.position) * speed*Time.deltaTime;

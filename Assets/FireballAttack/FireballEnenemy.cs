@@ -44,7 +44,7 @@ public class FireballEnenemy : MonoBehaviour {
 		fireballs = new List<GameObject>();
 		
 		Player = GameObject.FindGameObjectWithTag("Player");
-		ccwMove = Random.Range(0, 1) == 0 ? true : false;
+		ccwMove = Random.Range(0, 1) == 0;
 		Invoke("extinguish", 20);
 	}
 	

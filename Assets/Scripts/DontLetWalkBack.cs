@@ -16,9 +16,8 @@ public class DontLetWalkBack : MonoBehaviour
     {
         if (!(UnityEngine.GameObject.FindGameObjectWithTag("Player").transform.position.x - transform.position.x <= 20))
         {
-            float x = UnityEngine.GameObject.FindGameObjectWithTag("Player").transform.position.x - 20;
             UnityEngine.Vector3 position = transform.position;
-            position.x = x;
+            position.x = UnityEngine.GameObject.FindGameObjectWithTag("Player").transform.position.x - 20;
             transform.position = position;
         }
     }

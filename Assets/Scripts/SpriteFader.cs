@@ -10,9 +10,8 @@ public class SpriteFader : MonoBehaviour
 
     public virtual void Start()
     {
-        int alpha = 0;
         UnityEngine.Color color = renderer.material.color;
-        color.a = alpha;
+        color.a = 0;
         renderer.material.color = color;
     }
 
@@ -24,18 +23,16 @@ public class SpriteFader : MonoBehaviour
     {
         if (!(renderer.material.color.a >= 0.8f))
         {
-            float alpha = renderer.material.color.a + 0.02f;
             UnityEngine.Color color = renderer.material.color;
-            color.a = alpha;
+            color.a += 0.02f;
             renderer.material.color = color;
         }
     }
 
     public virtual void OnTriggerExit2D(UnityEngine.Collider2D other)
     {
-        int alpha = 0;
         UnityEngine.Color color = renderer.material.color;
-        color.a = alpha;
+        color.a = 0;
         renderer.material.color = color;
     }
 
